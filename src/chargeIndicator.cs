@@ -27,7 +27,7 @@ public class chargeIndicator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        chargeFinal();
     }
 
 

@@ -29,6 +29,7 @@ public class gunShotController : MonoBehaviour
         coinsToUnlock = coinsToUnlock.GetComponent<Text>();
         myCoins = myCoins.GetComponent<Text>();
         totalGuns = PlayerPrefs.GetInt("gunsUnlocked");
+        unlockableMatrix.gunsUnlocked = totalGuns;
         startBtn = startBtn.GetComponent<Button>();
         selectedGun = totalGuns;
         unlockableMatrix.coins = PlayerPrefs.GetInt("coins", 0);        
