@@ -73,7 +73,7 @@ static class Play
     /// <summary>Keeps the waves away, for tests of something else in the dungeon.</summary>
     public static void StopSpawner()
     {
-        GameObject.Find("spawner").SetActive(false);
+        Get<enemySpawner>("spawner").enabled = false;
         foreach (GameObject enemy in Enemies()) UnityEngine.Object.Destroy(enemy);
         Frames(1);
     }
