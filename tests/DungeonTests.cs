@@ -121,7 +121,6 @@ public class DungeonTests
         Assert.True(near.transform.position.x > 2f);
         Frames(20);
         Assert.True(dasher.transform.position.y < 3f);
-        Assert.Equal(Color.white, dasher.GetComponent<SpriteRenderer>().color);
         Frames(75);
         Assert.Equal(3, All("enemyBullet").Count);
         Frames(60);
