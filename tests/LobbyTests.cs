@@ -79,7 +79,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void AmmoLabelShowsADashForThePistolAndTheCountOtherwise()
+    public void AmmoIsSpentAndShownAndAnEmptyGunFallsBackToThePistol()
     {
         Start("lobby");
         Text label = Get<Text>("BulletCounter");

@@ -92,6 +92,7 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>Searches the object and its children depth first, inactive ones too.</summary>
         public T GetComponentInChildren<T>() where T : class
         {
             T own = GetComponent<T>();

@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
         [System.NonSerialized] Vector2? moveTarget;
 
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
@@ -23,7 +22,7 @@ namespace UnityEngine
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
+            velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
         }
 
         /// <summary>The body goes there in the next physics step, in place of its velocity's move.</summary>
@@ -45,7 +44,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     internal static class Physics
