@@ -11,12 +11,14 @@ using Xunit;
 
 static class Play
 {
+    static int runs;
+
     static Play() { Scenes.Register(); }
 
     /// <summary>Starts a fresh run at a scene, with PlayerPrefs in a file of the test's own.</summary>
     public static void Start(string scene, int currentChar = 0, Dictionary<string, int> prefs = null, [CallerMemberName] string test = "")
     {
-        string file = Path.Combine(Path.GetTempPath(), "game-tests", test + ".txt");
+        string file = Path.Combine(Path.GetTempPath(), "game-tests", test + "-" + ++runs + ".txt");
         Directory.CreateDirectory(Path.GetDirectoryName(file));
         File.Delete(file);
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
