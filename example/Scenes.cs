@@ -60,8 +60,6 @@ public static class Scenes
         return sprites.ToArray();
     }
 
-    static GameObject Effect(string name) { return Host.Prefab(name); }
-
     static Collider2D AddCollider(GameObject go, float radius, bool isTrigger)
     {
         Collider2D collider = go.AddComponent<Collider2D>();
@@ -141,7 +139,7 @@ public static class Scenes
 
     static GameObject[] Players()
     {
-        GameObject[] effects = { Effect("hitEffect"), Effect("explosionEffect"), Effect("greenExplosionEffect") };
+        GameObject[] effects = { Host.Prefab("hitEffect"), Host.Prefab("explosionEffect"), Host.Prefab("greenExplosionEffect") };
         GameObject bulletPrefab = Host.Prefab("bullet");
         bulletPrefab.tag = "bullet";
         bulletPrefab.AddComponent<Rigidbody2D>();
@@ -154,7 +152,7 @@ public static class Scenes
 
         Sprite[] gunSprites = Sprites(colours, "Gun");
         Sprite[] bulletSprites = Sprites(new[] { "normal", "heavyRevolver", "waterGun", "rayGun", "purpleBeem", "yellow", "blue", "pink", "brown", "white", "purpleAK", "laserRifle" }, "Bullet");
-        GameObject dash = Effect("dashEffect"), dust = Effect("dustEffect"), chargeEffect = Effect("chargeEffect"), purpleShot = Effect("purpleshotEffect");
+        GameObject dash = Host.Prefab("dashEffect"), dust = Host.Prefab("dustEffect"), chargeEffect = Host.Prefab("chargeEffect"), purpleShot = Host.Prefab("purpleshotEffect");
         GameObject[] players = new GameObject[colours.Length];
         for (int i = 0; i < colours.Length; i++)
         {
@@ -313,7 +311,7 @@ public static class Scenes
         bar.enabled = false;
         bar.gameObject.AddComponent<chargeIndicator>().chargeIndicatorUI = bar;
 
-        GameObject hitEffect = Effect("enemyHitEffect");
+        GameObject hitEffect = Host.Prefab("enemyHitEffect");
         GameObject enemyBulletPrefab = Host.Prefab("enemyBullet");
         enemyBulletPrefab.tag = "enemyBullet";
         AddCollider(enemyBulletPrefab, 0.2f, true);
@@ -327,7 +325,7 @@ public static class Scenes
         AddCollider(radialBulletPrefab, 0.2f, true);
         radialBulletPrefab.AddComponent<SpriteRenderer>();
         radialBulletPrefab.AddComponent<radialEnemyBullet>().speed = 4f;
-        GameObject deathEffect = Effect("deathEffect");
+        GameObject deathEffect = Host.Prefab("deathEffect");
         GameObject floatText = Host.Prefab("floatingText");
         floatText.AddComponent<TextMeshProUGUI>().text = "+1";
         floatText.AddComponent<floatingText>();
@@ -338,7 +336,7 @@ public static class Scenes
         enemies.spawnPoints = new[] { Make("spawnPoint1", -9f, 7f).transform, Make("spawnPoint2", 9f, 7f).transform, Make("spawnPoint3", -9f, -7f).transform, Make("spawnPoint4", 9f, -7f).transform };
         spawner.AddComponent<wavesTrigger>();
 
-        GameObject dust = Effect("dustEffect");
+        GameObject dust = Host.Prefab("dustEffect");
         GameObject gunCrate = Host.Prefab("gunCrate");
         AddCollider(gunCrate, 0.5f, true);
         gunCrate.AddComponent<SpriteRenderer>();
