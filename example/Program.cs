@@ -89,10 +89,15 @@ public static class Program
         TextMeshProUGUI tmp = t.GetComponent<TextMeshProUGUI>();
         if (label != null) text.Append(" \"" + label.text + "\"");
         if (tmp != null) text.Append(" \"" + tmp.text + "\"");
+        SpriteRenderer sr = t.GetComponent<SpriteRenderer>();
+        if (sr != null && sr.sprite != null) text.Append(" sprite " + sr.sprite.name);
+        if (sr != null && !sr.color.Equals(Color.white)) text.AppendFormat(CultureInfo.InvariantCulture, " color ({0:F2}, {1:F2}, {2:F2})", sr.color.r, sr.color.g, sr.color.b);
+        Image image = t.GetComponent<Image>();
+        if (image != null) text.AppendFormat(CultureInfo.InvariantCulture, " fill {0:F2}", image.fillAmount);
         Button button = t.GetComponent<Button>();
         if (button != null && !(button.interactable && button.enabled)) text.Append(" [off]");
         Canvas canvas = t.GetComponent<Canvas>();
-        if (canvas != null && !canvas.enabled) text.Append(" [hidden]");
+        if ((canvas != null && !canvas.enabled) || (sr != null && !sr.enabled) || (image != null && !image.enabled)) text.Append(" [hidden]");
         output.WriteLine(text);
         foreach (Transform child in t) Show(child, output);
     }

@@ -68,6 +68,14 @@ public static class Scenes
         return collider;
     }
 
+    /// <summary>Solid walls named wall just past each side of a room around the origin: large circles whose edges run along the sides.</summary>
+    static void Walls(float halfWidth, float halfHeight)
+    {
+        const float radius = 100f;
+        float[,] centres = { { -halfWidth - radius, 0f }, { halfWidth + radius, 0f }, { 0f, -halfHeight - radius }, { 0f, halfHeight + radius } };
+        for (int i = 0; i < 4; i++) AddCollider(Make("wall", centres[i, 0], centres[i, 1]), radius, false);
+    }
+
     /// <summary>Every scene's SFX holder and background music.</summary>
     static void Sound()
     {
@@ -235,6 +243,7 @@ public static class Scenes
         loadDungeon colorsDoor = Door("colorsDoor", -6f, 0f);
         colorsDoor.useIntegerToLoadLevel = true;
         colorsDoor.iLevelToLoad = 1;
+        Walls(7f, 7f);
     }
 
     static loadDungeon Door(string name, float x, float y)
@@ -361,6 +370,7 @@ public static class Scenes
             corner.tag = "corners";
             AddCollider(corner, 2f, true);
         }
+        Walls(12f, 9f);
         PauseMenu();
     }
 

@@ -76,7 +76,6 @@ public class DungeonTests
             Frames(62);
         }
         Assert.Equal(("yourScore", 17), (Scene, PlayerPrefs.GetInt("coins")));
-        Frames(1);
         Assert.Equal("7", Get<TextMeshProUGUI>("score").text);
     }
 
@@ -212,6 +211,22 @@ public class DungeonTests
         Assert.False(bar.enabled);
         Do("hold Fire1", "frames 1");
         Assert.Equal(1f / 60f, bar.fillAmount, 3);
+    }
+
+    [Fact]
+    public void ShowPrintsSpritesColoursFillsAndHiddenParts()
+    {
+        Start("dungeon");
+        StopSpawner();
+        Player.GetComponent<playerHealth>().HP = 4f;
+        Do("hold Fire1", "frames 30");
+        string[] screen = Show();
+        Assert.Contains("player (0.00, 0.00) sprite green", screen);
+        Assert.Contains("HP4 (1.00, 1.50)", screen);
+        Assert.Contains("HP5 (2.00, 1.50) color (0.00, 0.00, 0.00)", screen);
+        Assert.Contains("chargeBar (0.00, -5.00) fill 0.50", screen);
+        Do("release Fire1", "frames 1");
+        Assert.Contains("chargeBar (0.00, -5.00) fill 0.50 [hidden]", Show());
     }
 
     [Fact]

@@ -120,13 +120,10 @@ public class LobbyTests
         foreach ((string gun, int effectFrames, int bulletFrames) in new[] { ("pistol", 180, 60), ("uzi", 6, 30) })
         {
             Start("lobby");
-            GameObject wall = new GameObject("wall");
-            wall.AddComponent<Collider2D>().radius = 1f;
-            Put(wall, 0f, -4f);
             Gun.gunName = gun;
             Do("mouse 0 -9", "frames 10");
             Tap("Fire1");
-            while (All("hitEffect").Count == 0) Frames(1);
+            for (int wait = 0; wait < 30 && All("hitEffect").Count == 0; wait++) Frames(1);
             int lastEffect = 0, lastBullet = 0;
             for (int frame = 1; frame < 200; frame++)
             {

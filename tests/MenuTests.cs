@@ -53,15 +53,14 @@ public class MenuTests
     [Fact]
     public void StartBuysAnAffordableColourAndThatColourPlays()
     {
-        Start("colors", prefs: Prefs(("coins", 300)));
-        Do("click Next", "click Start", "frames 1");
+        Start("menu", prefs: Prefs(("coins", 300)));
+        Do("click Play", "click Next", "click Start");
         Assert.Equal(100, PlayerPrefs.GetInt("coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("redUnlocked"));
         Assert.Equal(1, characterSelectController.currentChar);
         Assert.Equal("lobby", Scene);
         Assert.Equal("red", Player.GetComponent<SpriteRenderer>().sprite.name);
         Host.Load("dungeon");
-        Frames(1);
         Assert.Equal("red", Player.GetComponent<SpriteRenderer>().sprite.name);
     }
 
@@ -74,7 +73,7 @@ public class MenuTests
         Assert.Equal(("colors", 100, 0), (Scene, PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("redUnlocked")));
 
         Start("gunShop", prefs: Prefs(("coins", 10), ("gunsUnlocked", 1)));
-        Do("click Buy", "frames 1");
+        Do("click Buy");
         Assert.False(Get<Button>("Buy").interactable);
         Assert.Equal(("Coins to unlock: 20", 10, 1), (Get<Text>("coinsToUnlock").text, PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("gunsUnlocked")));
     }
@@ -87,10 +86,10 @@ public class MenuTests
         TextMeshProUGUI description = Get<TextMeshProUGUI>("description");
         Assert.Equal("Coins to unlock: free", price.text);
         Assert.StartsWith("Uzi", description.text);
-        Do("click Buy", "frames 1");
+        Do("click Buy");
         Assert.Equal(("Coins to unlock: 20", 100), (Get<Text>("coinsToUnlock").text, PlayerPrefs.GetInt("coins")));
         Assert.StartsWith("Shotgun", Get<TextMeshProUGUI>("description").text);
-        Do("click Buy", "frames 1");
+        Do("click Buy");
         Assert.Equal((80, 2), (PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("gunsUnlocked")));
         Assert.Equal("Coins to unlock: 50", Get<Text>("coinsToUnlock").text);
         Assert.StartsWith("AK", Get<TextMeshProUGUI>("description").text);
@@ -107,11 +106,9 @@ public class MenuTests
     {
         score.scoreAmount = 8;
         Start("yourScore", prefs: Prefs(("highscore", 5)));
-        Frames(1);
         Assert.Equal(("8", "8", 8), (Get<TextMeshProUGUI>("score").text, Get<TextMeshProUGUI>("highscore").text, PlayerPrefs.GetInt("highscore")));
         score.scoreAmount = 3;
         Start("yourScore", prefs: Prefs(("highscore", 5)));
-        Frames(1);
         Assert.Equal(("3", "5", 5), (Get<TextMeshProUGUI>("score").text, Get<TextMeshProUGUI>("highscore").text, PlayerPrefs.GetInt("highscore")));
     }
 
@@ -120,7 +117,7 @@ public class MenuTests
     {
         Start("menu");
         SFXController first = SFXController.sFXController;
-        Do("click Play", "frames 1");
+        Do("click Play");
         Assert.Same(first, SFXController.sFXController);
         Assert.True(first);
         Assert.Empty(All("SFX"));

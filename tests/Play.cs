@@ -29,7 +29,6 @@ static class Play
         pauseMenu.GameIsPaused = false;
         playerMovement.controllerOn = false;
         Host.Load(scene);
-        Host.RunFrame();
     }
 
     public static void Do(params string[] lines)
@@ -38,6 +37,14 @@ static class Play
     }
 
     public static void Frames(int n) { Do("frames " + n); }
+
+    /// <summary>The lines that the show command prints.</summary>
+    public static string[] Show()
+    {
+        StringWriter screen = new StringWriter();
+        Program.Execute("show", screen);
+        return screen.ToString().Split(Environment.NewLine);
+    }
 
     public static void Tap(string button) { Do("hold " + button, "frames 1", "release " + button, "frames 1"); }
 

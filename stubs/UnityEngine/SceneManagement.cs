@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: scenes are builders that the host registers by name, in build
-// order. LoadScene takes effect at the end of the frame.
+// order. LoadScene takes effect at the start of the next frame.
 using System;
 using System.Collections.Generic;
 
