@@ -202,6 +202,7 @@ public static class Scenes
             gunScript.bulletSprite = bulletSprite;
             gunScript.BspriteArray = bulletSprites;
             gunScript.bulletCount = 5;
+            gunScript.spread = 10f;
             gunScript.normalGunSprite = gunSprites[0];
             gunScript.RedGunSprite = gunSprites[1];
             gunScript.YellowGunSprite = gunSprites[2];

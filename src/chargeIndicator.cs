@@ -14,7 +14,7 @@ public class chargeIndicator : MonoBehaviour
     public float indicatorTimer;
     public float maxIndicatorTimer = 1f;
     public Image chargeIndicatorUI;
-    private UnityEvent chargeEvent;
+    private UnityEvent chargeEvent = new UnityEvent();
     private bool shouldUpdate;
 
    

@@ -65,6 +65,8 @@ public class enemyHealth : MonoBehaviour
             enemySpawner.currentEnemyCounter--;
             anim.SetBool("isDead", true);
             Invoke("destroyEnemy", 0f);
+            // Off until the removal, so the death runs only once.
+            enabled = false;
 
             score.scoreAmount++;
         }
@@ -103,14 +105,20 @@ public class enemyHealth : MonoBehaviour
         // Uses real time, so the shake length is not affected by Time.timeScale.
         // pendingShakeDuration is read again on each loop, so hits during a shake extend it.
         float startTime = Time.realtimeSinceStartup;
+        // Each frame's random point is an offset on top of the enemy's own movement: the last one
+        // is taken back as the new one is added, and the last is taken back when the shake ends.
+        Vector3 offset = new Vector3();
 
         while(Time.realtimeSinceStartup < startTime + pendingShakeDuration){
             Vector3 randomPoint = new Vector3(Random.Range(-0.2f, 0.2f) * intensity,
                                                 Random.Range(-0.2f, 0.2f) * intensity,
                                                 initialPos.z
                                                 );
+            transform.localPosition += randomPoint - offset;
+            offset = randomPoint;
             yield return null;
         }
+        transform.localPosition -= offset;
         pendingShakeDuration = 0f;
         isShaking = false;
     }

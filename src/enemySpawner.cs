@@ -47,7 +47,7 @@ public class enemySpawner : MonoBehaviour
                     {
                         randomNumber = 0;
                     }
-                    else if (score.waveAmount >= 3 && score.waveAmount < 4)
+                    else if (score.waveAmount >= 3 && score.waveAmount < 5)
                     {
                         randomNumber = 1;
                     }
@@ -79,17 +79,16 @@ public class enemySpawner : MonoBehaviour
                     randomSpawnPoint3 = UnityEngine.Random.Range(0, spawnPoints.Length);
                     randomSpawnPoint4 = UnityEngine.Random.Range(0, spawnPoints.Length);
 
-                    GameObject enemy = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint].position, Quaternion.identity);
-                    GameObject enemy2 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint2].position, Quaternion.identity);
-                    GameObject enemy3 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint3].position, Quaternion.identity);
-                    GameObject enemy4 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint4].position, Quaternion.identity);
-
                     if (enemyCounter >= 24)
                     {
                         waveFinished = true;
                     }
                     else
                     {
+                        GameObject enemy = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint].position, Quaternion.identity);
+                        GameObject enemy2 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint2].position, Quaternion.identity);
+                        GameObject enemy3 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint3].position, Quaternion.identity);
+                        GameObject enemy4 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint4].position, Quaternion.identity);
                         waveFinished = false;
                         currentEnemyCounter += 4;
                         enemyCounter += 4;

@@ -189,12 +189,12 @@ public class shooting : MonoBehaviour
         Quaternion desiredRot = firePoint.rotation;
         for (int x = 0; x < 3; x++)
         {
-            desiredRot = Quaternion.Euler(firePoint.eulerAngles.x, firePoint.eulerAngles.y, firePoint.eulerAngles.z + 100);
+            desiredRot = Quaternion.Euler(firePoint.eulerAngles.x, firePoint.eulerAngles.y, firePoint.eulerAngles.z + UnityEngine.Random.Range(-spread, spread));
             GameObject bullet = Instantiate(this.bulletPrefab, firePoint.position, desiredRot);
             //GetComponent gets components
             Rigidbody2D bulletRb = bullet.GetComponent<Rigidbody2D>();
-            //firePoint.right = right arrow on inspector
-            bulletRb.AddForce(firePoint.right * bulletForce, ForceMode2D.Impulse);
+            //each bullet flies the way its own spread turned it
+            bulletRb.AddForce(bullet.transform.right * bulletForce, ForceMode2D.Impulse);
         }
     }
 
@@ -385,8 +385,8 @@ public class shooting : MonoBehaviour
             shootPurpleBeem();
         }
         else if (gunName == "purpleAK") {
-            trailEffect.startColor = new Color(141,0,255);
-            trailEffect.endColor = new Color(141,0,255,0);
+            trailEffect.startColor = new Color(141/255f,0,1);
+            trailEffect.endColor = new Color(141/255f,0,1,0);
             AnimationCurve curve = new AnimationCurve();
             curve.AddKey(0f,0.6f);
             curve.AddKey(0.1f,0.45f);
@@ -711,16 +711,16 @@ public class shooting : MonoBehaviour
             }
             else if(shotgunBullets % 2 == 1) {
                 SFXController.sFXController.GetComponent<AudioSource>().PlayOneShot(SFXController.sFXController.bigshot);
-                Quaternion desiredRot = firePoint.rotation;
-                for (int x = 0; x < bulletCount; x++)
-                {
-                    desiredRot = Quaternion.Euler(firePoint.eulerAngles.x, firePoint.eulerAngles.y, firePoint.eulerAngles.z + 80);
-                    GameObject bullet = Instantiate(this.bulletPrefab, firePoint.position, desiredRot);
-                    //GetComponent gets components
-                    Rigidbody2D bulletRb = bullet.GetComponent<Rigidbody2D>();
-                    //firePoint.right = right arrow on inspector
-                    bulletRb.AddForce(firePoint.right * bulletForce, ForceMode2D.Impulse);
-                }
+            }
+            Quaternion desiredRot = firePoint.rotation;
+            for (int x = 0; x < bulletCount; x++)
+            {
+                desiredRot = Quaternion.Euler(firePoint.eulerAngles.x, firePoint.eulerAngles.y, firePoint.eulerAngles.z + UnityEngine.Random.Range(-spread, spread));
+                GameObject bullet = Instantiate(this.bulletPrefab, firePoint.position, desiredRot);
+                //GetComponent gets components
+                Rigidbody2D bulletRb = bullet.GetComponent<Rigidbody2D>();
+                //each pellet flies the way its own spread turned it
+                bulletRb.AddForce(bullet.transform.right * bulletForce, ForceMode2D.Impulse);
             }
             global::bulletCounter.bulletAmount -= 1;
         }

@@ -90,8 +90,16 @@ public class DungeonTests
         enemyHealth health = enemy.GetComponent<enemyHealth>();
         Do("mouse 0 -9", "frames 2");
         Tap("Fire1");
-        Frames(15);
+        float shook = 0f;
+        for (int i = 0; i < 15; i++)
+        {
+            Frames(1);
+            shook = System.Math.Max(shook, System.Math.Abs(enemy.transform.position.x));
+        }
         Assert.Equal(health.totalHP - enemyHealth.bulletDamage, health.HP);
+        // It walks straight up at the player: the hit shakes it off that line, and it comes back.
+        Assert.InRange(shook, 0.001f, 0.04f);
+        Assert.Equal(0f, enemy.transform.position.x, 2);
         health.HP = 1f;
         Tap("Fire1");
         Frames(5);
@@ -159,7 +167,7 @@ public class DungeonTests
             Assert.Equal(0, enemySpawner.enemyCounter % 4);
         }
         while (!enemySpawner.waveFinished) Frames(1);
-        Assert.Equal((1, 8), (score.waveAmount, Enemies().Count));
+        Assert.Equal((1, 4), (score.waveAmount, Enemies().Count));
         KillAll();
         Frames(3);
         Assert.Equal((2, 0), (score.waveAmount, enemySpawner.enemyCounter));

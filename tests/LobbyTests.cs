@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -52,6 +53,7 @@ public class LobbyTests
         Do("mouse 0 -9", "frames 2");
         Tap("Fire1");
         Assert.Equal(3, All("bullet").Count);
+        AssertSpread(-90f);
         Assert.Equal(1f, enemyHealth.bulletDamage);
 
         Start("lobby", currentChar: 2);
@@ -100,17 +102,31 @@ public class LobbyTests
         Assert.Equal(("pistol", "Bullets: -"), (Gun.gunName, label.text));
     }
 
+    /// <summary>The bullets in flight head different ways, each within the gun's spread of the aim.</summary>
+    static void AssertSpread(float aim)
+    {
+        HashSet<float> headings = new HashSet<float>();
+        foreach (GameObject shot in All("bullet"))
+        {
+            Vector2 v = shot.GetComponent<Rigidbody2D>().velocity;
+            headings.Add(Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg);
+        }
+        Assert.Equal(All("bullet").Count, headings.Count);
+        Assert.All(headings, h => Assert.InRange(h, aim - Gun.spread, aim + Gun.spread));
+    }
+
     [Fact]
-    public void ShotgunAlternatesItsRackAndItsShot()
+    public void ShotgunAlternatesItsSoundAndSpreadsItsPelletsEachShot()
     {
         Start("lobby");
         Gun.gunName = "shotgun";
         Gun.shotgunBullets = 20;
         Tap("Fire1");
         Assert.Equal(("bigshot", 5), (Played()[^1], All("bullet").Count));
+        AssertSpread(0f);
         Frames(70);
         Tap("Fire1");
-        Assert.Equal(("shotgunR", 0), (Played()[^1], All("bullet").Count));
+        Assert.Equal(("shotgunR", 5), (Played()[^1], All("bullet").Count));
         Assert.Equal(18, Gun.shotgunBullets);
     }
 
