@@ -85,10 +85,10 @@ public class enemySpawner : MonoBehaviour
                     }
                     else
                     {
-                        GameObject enemy = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint].position, Quaternion.identity);
-                        GameObject enemy2 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint2].position, Quaternion.identity);
-                        GameObject enemy3 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint3].position, Quaternion.identity);
-                        GameObject enemy4 = (GameObject)Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint4].position, Quaternion.identity);
+                        Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint].position, Quaternion.identity);
+                        Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint2].position, Quaternion.identity);
+                        Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint3].position, Quaternion.identity);
+                        Instantiate(enemys[randomNumber], spawnPoints[randomSpawnPoint4].position, Quaternion.identity);
                         waveFinished = false;
                         currentEnemyCounter += 4;
                         enemyCounter += 4;

@@ -22,7 +22,7 @@ public class gunSpawner : MonoBehaviour
         {
             nextSpawn = Time.time + spawnRate;
             whereToSpawn = new Vector2(transform.position.x, transform.position.y);
-            gunCrateInstance = (GameObject)Instantiate(gunCrate, whereToSpawn, Quaternion.identity);
+            gunCrateInstance = Instantiate(gunCrate, whereToSpawn, Quaternion.identity);
         }
 
     }

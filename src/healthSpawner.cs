@@ -21,7 +21,7 @@ public class healthSpawner : MonoBehaviour
         {
             nextSpawn = Time.time + spawnRate;
             whereToSpawn = new Vector2(transform.position.x, transform.position.y);
-            hpCrateInstance = (GameObject)Instantiate(hpcrate, whereToSpawn, Quaternion.identity);
+            hpCrateInstance = Instantiate(hpcrate, whereToSpawn, Quaternion.identity);
         }
     }
 }
