@@ -24,7 +24,7 @@ public class enemyBullet : MonoBehaviour
     void Update()
     {
         transform.position = Vector2.MoveTowards(transform.position, 
-                                                new Vector2(target.x, target.y),
+                                                target,
                                                 speed * Time.deltaTime);
         // MoveTowards lands exactly on the target once the shot is within one step of it, so this
         // exact comparison does become true.

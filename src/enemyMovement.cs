@@ -22,7 +22,6 @@ public class enemyMovement : MonoBehaviour
     void Update()
     {
         Vector3 difference = player.transform.position - transform.position;
-        float rotZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
 
         difference.Normalize();
         movement = difference;

@@ -46,7 +46,7 @@ public class lobbyManager : MonoBehaviour
         }
         else if (characterSelectController.currentChar == 2)
         {            
-            Instantiate(playerYellow); ;
+            Instantiate(playerYellow);
         }
         else if (characterSelectController.currentChar == 3)
         {            

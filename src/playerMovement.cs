@@ -118,7 +118,7 @@ public class playerMovement : MonoBehaviour
             case State.normal:
                 rb.MovePosition(rb.position + movement * moveSpeed * Time.fixedDeltaTime);
                 Vector2 location = rb.transform.position;
-                gun.position = new Vector2(location.x, location.y);
+                gun.position = location;
                 // mousePos is refreshed only in Update's normal state, so the aim uses the most
                 // recent cursor position read there.
                 lookDir = mousePos - gun.position;

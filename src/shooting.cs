@@ -522,7 +522,7 @@ public class shooting : MonoBehaviour
                         bulletSprite.sprite = BspriteArray[4]; //change bulletSprite to purple beem bullet
                         purpleBeemBullets--;
                         bulletCounter--;
-                        firePoint.localPosition = new Vector2(startPosition.x, startPosition.y);
+                        firePoint.localPosition = startPosition;
                         SFXController.sFXController.GetComponent<AudioSource>().PlayOneShot(SFXController.sFXController.click);
                         GameObject bullet = Instantiate(this.bulletPrefab, firePoint.position, firePoint.rotation);
                         //GetComponent gets components

@@ -107,7 +107,6 @@ public class shootingEnemy : MonoBehaviour
             float increaseAngleBy = 360f / projectiles;
             float angle = 0f;
             Vector2 origin = transform.position;
-            int halfWaySp = Mathf.FloorToInt((projectiles - 1) / 2);
 
             // With projectiles 0 the loop runs zero times and only the timer resets; 360f / 0
             // gives float infinity rather than throwing.
@@ -126,7 +125,7 @@ public class shootingEnemy : MonoBehaviour
                 var obj = Instantiate(enemyBullet2, origin, Quaternion.identity);// Creates the bullet
                 // The enemyBullet2 prefab must carry a Rigidbody2D, or GetComponent returns null
                 // and this line throws.
-                obj.GetComponent<Rigidbody2D>().velocity = new Vector2(Force.x, Force.y);// uses the direction to shoot the bullt
+                obj.GetComponent<Rigidbody2D>().velocity = Force;// uses the direction to shoot the bullt
 
                 angle = angle + increaseAngleBy;
 

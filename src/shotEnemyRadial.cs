@@ -67,7 +67,6 @@ public class shotEnemyRadial : MonoBehaviour
             float increaseAngleBy = 360f / projectiles;
             float angle = 0f;
             Vector2 origin = transform.position;
-            int halfWaySp = Mathf.FloorToInt((projectiles - 1) / 2);
 
             for (int i = 0; i <= projectiles - 1; i++)
             {
@@ -82,7 +81,7 @@ public class shotEnemyRadial : MonoBehaviour
                 var obj = Instantiate(enemyBulletRadial, origin, Quaternion.identity);// Creates the bullet
                 // Every bullet leaves the enemy's centre at speed 4; the enemyBulletRadial prefab
                 // must have a Rigidbody2D or this line throws.
-                obj.GetComponent<Rigidbody2D>().velocity = new Vector2(Force.x, Force.y);// uses the direction to shoot the bullt
+                obj.GetComponent<Rigidbody2D>().velocity = Force;// uses the direction to shoot the bullt
 
                 angle = angle + increaseAngleBy;
 
