@@ -118,9 +118,9 @@ public class shootingEnemy : MonoBehaviour
                 float xOffSet = origin.x + (Mathf.Sin(angle * Mathf.PI / 180) * radius); // this calculates bullet end offset x
                 float yOffSet = origin.y + (Mathf.Cos(angle * Mathf.PI / 180) * radius); // this calculates bullet end offset y
 
-                Vector2 direnction = new Vector2(xOffSet, yOffSet) - origin; // the  direction of the bullet is calculated by subtracting its end position from its starting position
+                Vector2 direction = new Vector2(xOffSet, yOffSet) - origin; // the  direction of the bullet is calculated by subtracting its end position from its starting position
                 // The factor 4 fixes every ring bullet's speed at 4 units per second.
-                Vector2 Force = direnction.normalized * 4f;// normlized vector because its x,y coordinates and Force field set to 4f to move the bullets otherwise the bullets would just be still
+                Vector2 Force = direction.normalized * 4f;// normlized vector because its x,y coordinates and Force field set to 4f to move the bullets otherwise the bullets would just be still
 
                 var obj = Instantiate(enemyBullet2, origin, Quaternion.identity);// Creates the bullet
                 // The enemyBullet2 prefab must carry a Rigidbody2D, or GetComponent returns null

@@ -75,8 +75,8 @@ public class shotEnemyRadial : MonoBehaviour
                 float xOffSet = origin.x + (Mathf.Sin(angle * Mathf.PI / 180) * radius); // this calculates bullet end offset x
                 float yOffSet = origin.y + (Mathf.Cos(angle * Mathf.PI / 180) * radius); // this calculates bullet end offset y
 
-                Vector2 direnction = new Vector2(xOffSet, yOffSet) - origin; // the  direction of the bullet is calculated by subtracting its end position from its starting position
-                Vector2 Force = direnction.normalized * 4f;// normlized vector because its x,y coordinates and Force field set to 4f to move the bullets otherwise the bullets would just be still
+                Vector2 direction = new Vector2(xOffSet, yOffSet) - origin; // the  direction of the bullet is calculated by subtracting its end position from its starting position
+                Vector2 Force = direction.normalized * 4f;// normlized vector because its x,y coordinates and Force field set to 4f to move the bullets otherwise the bullets would just be still
 
                 var obj = Instantiate(enemyBulletRadial, origin, Quaternion.identity);// Creates the bullet
                 // Every bullet leaves the enemy's centre at speed 4; the enemyBulletRadial prefab
