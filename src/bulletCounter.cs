@@ -13,7 +13,7 @@ public class bulletCounter : MonoBehaviour
     private GameObject bulletUI;
 
     private GameObject gun;
-    private shooting gunName;
+    private shooting gunShooting;
    
     void Start()
     {
@@ -22,14 +22,14 @@ public class bulletCounter : MonoBehaviour
         bulletAmount = 0;
 
         gun = GameObject.Find("gun");
-        gunName = gun.GetComponent<shooting>();
+        gunShooting = gun.GetComponent<shooting>();
     }
 
     // Update is called once per frame
     void Update()
     {
         // The pistol shows a dash instead of a count.
-        if(gunName.gunName == "pistol"){
+        if(gunShooting.gunName == "pistol"){
             bulletText.text = "Bullets: -";
         } else {
             bulletText.text = "Bullets: " + shooting.bulletCounter.ToString();

@@ -24,7 +24,7 @@ public class pickUp : MonoBehaviour
     public static Sprite lmgSprite;
     public static Sprite tommySprite;
     public static Sprite laserRifleSprite;
-    shooting gunName;
+    shooting gunShooting;
     int whatToSpawn;
     /// <summary>
     /// The switch below indexes this array out of case order: case 1 (uzi) uses index 2, case 2
@@ -46,14 +46,14 @@ public class pickUp : MonoBehaviour
         // A missing key defaults to 1, so on a fresh save only case 1 can be rolled.
         unlockableMatrix.gunsUnlocked = PlayerPrefs.GetInt("gunsUnlocked", 1);
         gun = GameObject.Find("gun");
-        gunName = gun.GetComponent<shooting>();
+        gunShooting = gun.GetComponent<shooting>();
         gunSprite = gun.GetComponent<SpriteRenderer>();
         firepoint = GameObject.Find("firePoint");
         startPosition = new Vector2(firepoint.transform.localPosition.x, firepoint.transform.localPosition.y);
-        uziB = gunName.uziBullets;
-        shotgunB = gunName.shotgunBullets;
-        akB = gunName.akBullets;
-        sniperB = gunName.sniperBullets;
+        uziB = gunShooting.uziBullets;
+        shotgunB = gunShooting.shotgunBullets;
+        akB = gunShooting.akBullets;
+        sniperB = gunShooting.sniperBullets;
     }
 
     void Update()
@@ -84,12 +84,12 @@ public class pickUp : MonoBehaviour
             switch(whatToSpawn)
             {
                 case 1:
-                    gunName.uziBullets = 100;
+                    gunShooting.uziBullets = 100;
                     // bulletCounter is static, so the fresh count is the one the shooting code
                     // sees regardless of which instance reads it.
-                    shooting.bulletCounter = gunName.uziBullets;
+                    shooting.bulletCounter = gunShooting.uziBullets;
                     gunSprite.sprite = gunSprites[2];
-                    gunName.gunName = "uzi";
+                    gunShooting.gunName = "uzi";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     // Unity defers Destroy to the end of the frame, so the break and anything
@@ -97,92 +97,92 @@ public class pickUp : MonoBehaviour
                     Destroy(this.gameObject);
                     break;
                 case 2:
-                    gunName.shotgunBullets = 20;
-                    shooting.bulletCounter = gunName.shotgunBullets;
+                    gunShooting.shotgunBullets = 20;
+                    shooting.bulletCounter = gunShooting.shotgunBullets;
                     gunSprite.sprite = gunSprites[1];
-                    gunName.gunName = "shotgun";
+                    gunShooting.gunName = "shotgun";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 3:
-                    gunName.akBullets = 120;
-                    shooting.bulletCounter = gunName.akBullets;
+                    gunShooting.akBullets = 120;
+                    shooting.bulletCounter = gunShooting.akBullets;
                     gunSprite.sprite = gunSprites[3];
-                    gunName.gunName = "ak";
+                    gunShooting.gunName = "ak";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 4:
-                    gunName.sniperBullets = 40;
-                    shooting.bulletCounter = gunName.sniperBullets;
+                    gunShooting.sniperBullets = 40;
+                    shooting.bulletCounter = gunShooting.sniperBullets;
                     gunSprite.sprite = gunSprites[4];
-                    gunName.gunName = "sniper";
+                    gunShooting.gunName = "sniper";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 5:
-                    gunName.heavyRevolverBullets = 35;
-                    shooting.bulletCounter = gunName.heavyRevolverBullets;
+                    gunShooting.heavyRevolverBullets = 35;
+                    shooting.bulletCounter = gunShooting.heavyRevolverBullets;
                     gunSprite.sprite = gunSprites[5];
-                    gunName.gunName = "heavyRevolver";
+                    gunShooting.gunName = "heavyRevolver";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 6:
-                    gunName.rayGunBullets = 50;
-                    shooting.bulletCounter = gunName.rayGunBullets;
+                    gunShooting.rayGunBullets = 50;
+                    shooting.bulletCounter = gunShooting.rayGunBullets;
                     gunSprite.sprite = gunSprites[7];
-                    gunName.gunName = "rayGun";
+                    gunShooting.gunName = "rayGun";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 7:
-                    gunName.purpleBeemBullets = 60;
-                    shooting.bulletCounter = gunName.purpleBeemBullets;
+                    gunShooting.purpleBeemBullets = 60;
+                    shooting.bulletCounter = gunShooting.purpleBeemBullets;
                     gunSprite.sprite = gunSprites[8];
-                    gunName.gunName = "purpleBeem";
+                    gunShooting.gunName = "purpleBeem";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 3f);
                     Destroy(this.gameObject);
                     break;
                 case 8:
-                    gunName.purpleAKBullets = 100;
-                    shooting.bulletCounter = gunName.purpleAKBullets;
+                    gunShooting.purpleAKBullets = 100;
+                    shooting.bulletCounter = gunShooting.purpleAKBullets;
                     gunSprite.sprite = gunSprites[9];
-                    gunName.gunName = "purpleAK";
+                    gunShooting.gunName = "purpleAK";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     // From case 8 onward the dust lingers for 1 second instead of 3.
                     Destroy(effect, 1f);
                     Destroy(this.gameObject);
                     break;
                 case 9:
-                    gunName.lmgBullets = 150;
-                    shooting.bulletCounter = gunName.lmgBullets;
+                    gunShooting.lmgBullets = 150;
+                    shooting.bulletCounter = gunShooting.lmgBullets;
                     gunSprite.sprite = gunSprites[10];
-                    gunName.gunName = "lmg";
+                    gunShooting.gunName = "lmg";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 1f);
                     Destroy(this.gameObject);
                     break;
                 case 10:
-                    gunName.tommyBullets = 150;
-                    shooting.bulletCounter = gunName.tommyBullets;
+                    gunShooting.tommyBullets = 150;
+                    shooting.bulletCounter = gunShooting.tommyBullets;
                     gunSprite.sprite = gunSprites[11];
-                    gunName.gunName = "tommy";
+                    gunShooting.gunName = "tommy";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 1f);
                     Destroy(this.gameObject);
                     break;
                 case 11:
-                    gunName.laserRifleBullets = 250;
-                    shooting.bulletCounter = gunName.laserRifleBullets;
+                    gunShooting.laserRifleBullets = 250;
+                    shooting.bulletCounter = gunShooting.laserRifleBullets;
                     gunSprite.sprite = gunSprites[12];
-                    gunName.gunName = "laserRifle";
+                    gunShooting.gunName = "laserRifle";
                     effect = Instantiate(dustEffect, transform.position, Quaternion.identity);
                     Destroy(effect, 1f);
                     Destroy(this.gameObject);
