@@ -70,28 +70,28 @@ public class playerHealth : MonoBehaviour
         // HP 6 or 5 changes nothing, and no code here restores an icon's colour.
         if (HP == 4)
         {
-            HP5.color = new Color(0, 0, 0, 1f);
+            HP5.color = Color.black;
         }
         else if (HP == 3)
         {
 
-            HP5.color = new Color(0, 0, 0, 1f);
-            HP4.color = new Color(0, 0, 0, 1f);
+            HP5.color = Color.black;
+            HP4.color = Color.black;
         }
         else if (HP == 2)
         {
 
-            HP5.color = new Color(0, 0, 0, 1f);
-            HP4.color = new Color(0, 0, 0, 1f);
-            HP3.color = new Color(0, 0, 0, 1f);
+            HP5.color = Color.black;
+            HP4.color = Color.black;
+            HP3.color = Color.black;
         }
         else if (HP == 1)
         {
 
-            HP5.color = new Color(0, 0, 0, 1f);
-            HP4.color = new Color(0, 0, 0, 1f);
-            HP3.color = new Color(0, 0, 0, 1f);
-            HP2.color = new Color(0, 0, 0, 1f);
+            HP5.color = Color.black;
+            HP4.color = Color.black;
+            HP3.color = Color.black;
+            HP2.color = Color.black;
         }
 
     }

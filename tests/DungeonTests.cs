@@ -45,11 +45,11 @@ public class DungeonTests
         Put(Player, 0f, 0f);
         health.HP = 3f;
         Frames(2);
-        Assert.Equal(new Color(0, 0, 0, 1f), health.HP4.color);
+        Assert.Equal(Color.black, health.HP4.color);
         Put(Player, crate.transform.position.x, crate.transform.position.y);
         Frames(2);
         Assert.False(crate);
-        Assert.Equal((4f, Color.white, new Color(0, 0, 0, 1f)), (health.HP, health.HP4.color, health.HP5.color));
+        Assert.Equal((4f, Color.white, Color.black), (health.HP, health.HP4.color, health.HP5.color));
     }
 
     [Fact]
@@ -68,7 +68,7 @@ public class DungeonTests
         UnityEngine.Object.Instantiate(Get<enemySpawner>("spawner").enemys[2].GetComponent<shootingEnemy>().enemyBullet, new Vector3(), Quaternion.identity);
         Frames(2);
         Assert.Equal(4f, health.HP);
-        Assert.Equal((new Color(0, 0, 0, 1f), Color.white), (health.HP5.color, health.HP4.color));
+        Assert.Equal((Color.black, Color.white), (health.HP5.color, health.HP4.color));
         score.scoreAmount = 7;
         for (int i = 0; i < 10 && Scene == "dungeon"; i++)
         {
